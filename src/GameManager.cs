@@ -479,7 +479,7 @@ public class GameManager : MonoBehaviour {
 		// run of the level was won.
 		PlayerPrefs.SetInt ("Clear", 1);
 		next = true;
-		MenuSnow.level = true;
+		Menucomplete.level = true;
 		player.SetActive (false);
 		DeathCam.SetActive (true);
 	}

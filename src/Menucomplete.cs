@@ -16,7 +16,7 @@ public class Menucomplete : MonoBehaviour {
 	public GUIStyle play;
 	public Texture settings;
 	public bool issetting ;
-	public bool level ;
+	public static bool level ;
 	public Texture soundDialogue;
 	public Texture BG;
 	public Texture BG1;
