@@ -222,7 +222,7 @@ public class GameManager : MonoBehaviour {
 		
 						if (GameManager.enemylengthh == 3) {
 								Invoke ("LevelClearBool", 2f);
-								PlayerPrefs.SetInt ("LevelSel2", 2);
+								PlayerPrefs.SetInt ("LevelSel8", 8);
 						}
 
 						if (myTimer <= 0) {
