@@ -106,11 +106,11 @@ public class GameTests {
 	[Fact]
 	public void LevelMapShowsObjectivesAndUnlockedStages () {
 		PlayerPrefs.SetInt ("LevelSel6", 6);
-		PlayerPrefs.SetInt ("LevelSel7", 7);
+		PlayerPrefs.SetInt ("LevelSel7", 0);
 		PlayerPrefs.SetInt ("LevelSel8", 7);
 		Do ("wait 0.01");
 		Tap ("1");
-		Assert.Equal (3, Buttons ("19").Length);
+		Assert.Equal (2, Buttons ("19").Length);
 		Tap ("35");
 		Assert.True (Shows ("objective3"));
 		Tap ("20");
@@ -176,12 +176,14 @@ public class GameTests {
 	}
 
 	[Theory]
-	[InlineData (4, 2f)]
-	[InlineData (6, 0f)]
-	public void HealthAtZeroEndsInGameOver (int level, float delay) {
+	[InlineData (4, true)]
+	[InlineData (6, false)]
+	public void HealthAtZeroEndsInGameOver (int level, bool delayed) {
 		Play (level);
 		GameManager.PlayerHealth = 0;
-		Do ("wait " + (delay - 0.1f), "wait 0.2");
+		Do ("wait 1.9");
+		Assert.Equal (!delayed, Shows ("GameOver"));
+		Do ("wait 0.2");
 		Assert.True (Shows ("GameOver"));
 	}
 
