@@ -36,11 +36,11 @@ public class MooseAttack : MonoBehaviour {
 	
 	void Update() {
 
-		// Consumed before the pause check, so one pending drain still lands on a paused frame. It
-		// is set on every frame in state 3, giving 1.8 per frame, about 108 per second at 60 fps.
+		// Consumed before the pause check; a paused frame's zero deltaTime takes nothing. It is set
+		// on each frame of the attack clip, taking 108 per second whatever the frame rate.
 		if(Healthfall)
 		{
-			GameManager.PlayerHealth-=1.8f;
+			GameManager.PlayerHealth-=108f*Time.deltaTime;
 			Healthfall=false;
 		}
 
@@ -70,8 +70,8 @@ public class MooseAttack : MonoBehaviour {
 								counter = 3;
 						}
 						if (counter == 3) {
-							Healthfall=true;
 								if (Attackbool) {
+										Healthfall=true;
 										GetComponent<Animation> ().Stop (Run.name);
 										GetComponent<Animation> ().Play (Attack.name);
 								}

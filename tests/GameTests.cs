@@ -198,14 +198,18 @@ public class GameTests {
 		Assert.Contains (Engine.widgets, w => w.label.StartsWith ("00:2"));
 	}
 
-	[Fact]
-	public void LevelTwoMooseDrainsHealthToGameOver () {
+	[Theory]
+	[InlineData (60)]
+	[InlineData (30)]
+	public void LevelTwoMooseTakesHealthOnlyWhileItAttacks (int fps) {
 		Play (2);
 		Do ("attack on", "wait 5");
 		Assert.Equal (100f, GameManager.PlayerHealth);
-		Do ("wait 5");
-		Assert.True (GameManager.PlayerHealth <= 0);
-		Assert.True (Shows ("GameOver"));
+		for (int i = 0; i < 15 * fps; i++) {
+			Engine.Frame (1f / fps);
+		}
+		Assert.InRange (GameManager.PlayerHealth, 5f, 20f);
+		Assert.False (Shows ("GameOver"));
 	}
 
 	[Fact]
