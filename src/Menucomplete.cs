@@ -57,13 +57,15 @@ public class Menucomplete : MonoBehaviour {
 	}
 	/// <summary>
 	/// Normalises both flags: anything other than "False", including a missing key, is stored as
-	/// "True", so audio defaults to on until the player turns it off.
+	/// "True", so audio defaults to on until the player turns it off. A stored "False" mutes the
+	/// listener at start.
 	/// </summary>
 	void Start () {
 		first = true;
 		if (PlayerPrefs.GetString ("MusicOn") == "False") {
 			PlayerPrefs.SetString ("MusicOn", "False");
 			PlayerPrefs.Save ();
+			AudioListener.volume = 0;
 		} else {
 			PlayerPrefs.SetString ("MusicOn", "True");
 			PlayerPrefs.Save ();

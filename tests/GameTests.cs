@@ -61,6 +61,7 @@ public class GameTests {
 		PlayerPrefs.SetString ("SoundOn", "");
 		Do ("wait 0.01");
 		Assert.Equal ("False", PlayerPrefs.GetString ("MusicOn"));
+		Assert.Equal (0f, AudioListener.volume);
 		Assert.Equal ("True", PlayerPrefs.GetString ("SoundOn"));
 	}
 
