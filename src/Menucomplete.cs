@@ -131,6 +131,7 @@ public class Menucomplete : MonoBehaviour {
 							music_disable=false;
 							sound_disable=true;
 							PlayerPrefs.SetString ("MusicOn", "False");
+							PlayerPrefs.Save ();
 							// AudioListener.volume is global, so this silences every audio source,
 							// not only music.
 							AudioListener.volume = 0;
@@ -140,6 +141,7 @@ public class Menucomplete : MonoBehaviour {
 						if (GUI.Button (new Rect (Screen.width * 0.46f, Screen.height * 0.04f, Screen.width * 0.08f, Screen.height * 0.115f),string.Empty,guiSkin.customStyles[7])) {
 							AudioListener.volume = 1;
 							PlayerPrefs.SetString("MusicOn","True");
+							PlayerPrefs.Save();
 							music_disable=true;
 							sound_disable=true;
 						}
