@@ -218,10 +218,12 @@ public class Menucomplete : MonoBehaviour {
 			int level8 = PlayerPrefs.GetInt ("LevelSel8");
 			if (Locked) {
 				GUI.DrawTexture (new Rect (Screen.width * 0.1f, Screen.height * 0.25f, Screen.width * 0.5f, Screen.height * 0.07f), objectivee);
-				// OnGUI runs more than once per frame, so timer loses deltaTime on every call, not
-				// once per frame. Update puts it back to 4 once it reaches zero, ready for the
-				// next message.
-				timer -= Time.deltaTime;
+				// OnGUI runs more than once per frame, so timer loses deltaTime on the one Repaint
+				// pass alone. Update puts it back to 4 once it reaches zero, ready for the next
+				// message.
+				if (Event.current.type == EventType.Repaint) {
+					timer -= Time.deltaTime;
+				}
 				if (timer <= 0) {
 					Locked = false;
 				}

@@ -43,6 +43,16 @@ namespace UnityEngine {
 		}
 	}
 
+	public enum EventType {
+		Repaint = 7
+	}
+
+	// The stand-in calls OnGUI once a frame, as its Repaint pass.
+	public class Event {
+		public static Event current = new Event { type = EventType.Repaint };
+		public EventType type;
+	}
+
 	public static class GUI {
 		public static GUISkin skin = new GUISkin ();
 
