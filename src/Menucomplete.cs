@@ -332,49 +332,49 @@ public class Menucomplete : MonoBehaviour {
 				if (GUI.Button (new Rect (Screen.width * 0.75f, Screen.height * 0.88f, Screen.width * 0.2f, Screen.height * 0.1f),string.Empty,guiSkin.customStyles[8])) {
 					// The 2 s delay gives the loading spinner time to appear before the scene
 					// switch. Each click queues another call.
-					Invoke ("asp", 2f);
+					Invoke ("LoadLevel1", 2f);
 				}
 			}
 			if (start1) {
 				GUI.DrawTexture (new Rect (Screen.width * 0.25f, Screen.height * 0.87f, Screen.width * 0.35f, Screen.height * 0.1f), objective2);
 				if (GUI.Button (new Rect (Screen.width * 0.75f, Screen.height * 0.88f, Screen.width * 0.2f, Screen.height * 0.1f),string.Empty,guiSkin.customStyles[8])) {
-					Invoke ("asd", 2f);
+					Invoke ("LoadLevel2", 2f);
 				}
 			}
 			if (start2) {
 				GUI.DrawTexture (new Rect (Screen.width * 0.25f, Screen.height * 0.87f, Screen.width * 0.35f, Screen.height * 0.1f), objective3);
 				if (GUI.Button (new Rect (Screen.width * 0.75f, Screen.height * 0.88f, Screen.width * 0.2f, Screen.height * 0.1f),string.Empty,guiSkin.customStyles[8])) {
-					Invoke ("asd1", 2f);
+					Invoke ("LoadLevel3", 2f);
 				}
 			}
 			if (start3) {
 				GUI.DrawTexture (new Rect (Screen.width * 0.25f, Screen.height * 0.87f, Screen.width * 0.35f, Screen.height * 0.1f), objective4);
 				if (GUI.Button (new Rect (Screen.width * 0.75f, Screen.height * 0.88f, Screen.width * 0.2f, Screen.height * 0.1f),string.Empty,guiSkin.customStyles[8])) {
-					Invoke ("asd2", 2f);
+					Invoke ("LoadLevel4", 2f);
 				}
 			}
 			if (start4) {
 				GUI.DrawTexture (new Rect (Screen.width * 0.25f, Screen.height * 0.87f, Screen.width * 0.35f, Screen.height * 0.1f), objective5);
 				if (GUI.Button (new Rect (Screen.width * 0.75f, Screen.height * 0.88f, Screen.width * 0.2f, Screen.height * 0.1f),string.Empty,guiSkin.customStyles[8])) {
-					Invoke ("asd3", 2f);
+					Invoke ("LoadLevel5", 2f);
 				}
 			}
 			if (start5) {
 				GUI.DrawTexture (new Rect (Screen.width * 0.25f, Screen.height * 0.87f, Screen.width * 0.35f, Screen.height * 0.1f), objective6);
 				if (GUI.Button (new Rect (Screen.width * 0.75f, Screen.height * 0.88f, Screen.width * 0.2f, Screen.height * 0.1f),string.Empty,guiSkin.customStyles[8])) {
-					Invoke ("asd4", 2f);
+					Invoke ("LoadLevel6", 2f);
 				}
 			}
 			if (start6) {
 				GUI.DrawTexture (new Rect (Screen.width * 0.25f, Screen.height * 0.87f, Screen.width * 0.35f, Screen.height * 0.1f), objective7);
 				if (GUI.Button (new Rect (Screen.width * 0.75f, Screen.height * 0.88f, Screen.width * 0.2f, Screen.height * 0.1f),string.Empty,guiSkin.customStyles[8])) {
-					Invoke ("asd5", 2f);
+					Invoke ("LoadLevel7", 2f);
 				}
 			}
 			if (start7) {
 				GUI.DrawTexture (new Rect (Screen.width * 0.25f, Screen.height * 0.87f, Screen.width * 0.35f, Screen.height * 0.1f), objective8);
 				if (GUI.Button (new Rect (Screen.width * 0.75f, Screen.height * 0.88f, Screen.width * 0.2f, Screen.height * 0.1f),string.Empty,guiSkin.customStyles[8])) {
-					Invoke ("asd6", 2f);
+					Invoke ("LoadLevel8", 2f);
 				}
 			}
 		}
@@ -386,45 +386,45 @@ public class Menucomplete : MonoBehaviour {
 	
 
 	/// <summary>
-	/// Scene build indices: asp loads 1, asd loads 2, and each later asdN loads N+2.
+	/// Scene build indices: each LoadLevelN shows the loading indicator and loads scene N.
 	/// </summary>
-	void asp(){
+	void LoadLevel1(){
 		Load ();
 		Application.LoadLevel(1);
 	}
-	void asd(){
+	void LoadLevel2(){
 		Load ();
 		Application.LoadLevel (2);
 	}
-	void asd1(){
+	void LoadLevel3(){
 		Load ();
 		Application.LoadLevel (3);
 	}
-	void asd2(){
+	void LoadLevel4(){
 		Load ();
 		Application.LoadLevel (4);
 	}
-	void asd3(){
+	void LoadLevel5(){
 		Load ();
 		Application.LoadLevel (5);
 	}
-	void asd4(){
+	void LoadLevel6(){
 		Load ();
 		Application.LoadLevel (6);
 	}
-	void asd5(){
+	void LoadLevel7(){
 		Load ();
 		Application.LoadLevel (7);
 	}
-	void asd6(){
+	void LoadLevel8(){
 		Load ();
 		Application.LoadLevel (8);
 	}
-	void asd7(){
+	void LoadLevel9(){
 		Load ();
 		Application.LoadLevel (9);
 	}
-	void asd8(){
+	void LoadLevel10(){
 		Load ();
 		Application.LoadLevel (10);
 	}
