@@ -506,7 +506,7 @@ public class GameManager : MonoBehaviour {
 	/// <summary>
 	/// Reloads the current scene. Start then resets the kill counter, the timer and the time scale.
 	/// </summary>
-	void aja() {
+	void ReloadLevel() {
 		Application.LoadLevel (Application.loadedLevel);
 	}
 }
